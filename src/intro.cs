@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class intro : MonoBehaviour {
+	
+	/// <summary>
+	/// The intro sound starts 1.5 seconds after load.
+	/// </summary>
+	void Start ( ) {
+		AudioSource com = GetComponent < AudioSource > () ;
+		com.PlayDelayed ( 1.5f);
+	}
+
+	void Update ( ) {
+	
+	}
+	
+}

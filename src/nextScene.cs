@@ -1,0 +1,90 @@
+using UnityEngine;
+using System.Collections;
+
+public class nextScene : MonoBehaviour {
+	public string nameLever;
+    public AudioClip soundOnClick;
+    public bool autoPlay = true;
+    public bool useLoad;
+    public float DelayTime;
+
+    public GameObject[] thing2Destroy;
+	// Use this for initialization
+	void Start () {
+        // An unassigned string from the Inspector is usually empty, not null, so an autoPlay
+        // object loads right away.
+        if (nameLever != null && autoPlay) {
+            if (soundOnClick != null) {
+                AudioSource.PlayClipAtPoint(soundOnClick, this.transform.position);
+            }
+
+            StartCoroutine(LoadLever());
+        }
+        else {
+        
+        }
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnMouseDown() {
+		if (nameLever != null) {
+
+            if (soundOnClick != null) {
+                AudioSource.PlayClipAtPoint(soundOnClick, this.transform.position);
+            }
+            
+            StartCoroutine(LoadLever());
+
+		}
+		else {
+			Debug.Log("NO NAME LEVER");
+		}
+	}
+
+    public void OnClick() {
+        Debug.Log("On Click");
+        OnMouseDown();
+    }
+
+    public void TestClick() {
+        Debug.Log("You're test");
+    }
+
+    IEnumerator LoadLever() {
+
+        
+
+        yield return new WaitForSeconds(DelayTime);
+
+        // The ping-pong pulse keeps running until the scene is replaced.
+        iTween.ScaleTo(this.gameObject, iTween.Hash("scale", Vector3.one * 1.2f, "time", 1, "looptype", iTween.LoopType.pingPong));
+        
+        yield return new WaitForSeconds(1);
+        
+        // Objects tagged "par" are destroyed before loading, so ones kept across scenes are
+        // cleared too.
+        GameObject[] temp = GameObject.FindGameObjectsWithTag("par");
+
+        foreach (GameObject g in temp) {
+            Destroy(g);
+        }
+
+        foreach (GameObject g in thing2Destroy) {
+            Destroy(g);
+        }
+
+        if (useLoad) {
+            // GameManager.LoadLevel is used when useLoad is set, otherwise the scene loads
+            // directly.
+            GameManager.LoadLevel(nameLever);
+        }
+        else {
+           Application.LoadLevel(nameLever);
+        }
+    }
+}
