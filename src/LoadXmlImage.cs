@@ -48,10 +48,10 @@ public class LoadXmlImage : MonoBehaviour {
 	}
 
 	Sprite ToSprite ( WWW image ) {
-		Texture2D tex = new Texture2D ( 2 , 2 );
-		if ( !string.IsNullOrEmpty ( image.error ) || !tex.LoadImage ( image.bytes ) ) {
+		if ( !string.IsNullOrEmpty ( image.error ) ) {
 			return null;
 		}
+		Texture2D tex = image.texture;
 		return Sprite.Create ( tex , new Rect ( 0 , 0 , tex.width , tex.height ) , new Vector2 ( 0.5f , 0.5f ) );
 	}
 }

@@ -48,4 +48,35 @@ public class CatchGameTests {
         Assert.True(GameObject.Find("MiniGameManager") == null);
         Assert.Equal("Catch", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void BombsComeOneMorePerFiftyPointsAtMostFiveUnderTheManager() {
+        game.targetScore = 1000;
+        Play.Run(1.1f);
+        Assert.Equal(0, game.transform.childCount);
+        MiniGameManager.score = 130;
+        Play.Run(2);
+        Assert.Equal(2, game.transform.childCount);
+        Object.Destroy(game.transform.GetChild(0).gameObject);
+        Object.Destroy(game.transform.GetChild(1).gameObject);
+        MiniGameManager.score = 300;
+        Play.Run(2);
+        Assert.Equal(5, game.transform.childCount);
+    }
+
+    [Fact]
+    public void ScoreAboveTheTargetIsClampedAndWinsWithoutReloadAndFallenItemsGo() {
+        Play.Run(1.1f);
+        AddRandomForce item = Items()[0];
+        item.transform.position = new Vector3(0, -5.1f, 0);
+        MiniGameManager.score = 210;
+        Play.Run(0.1f);
+        Assert.True(item == null);
+        Assert.Equal("200", game.scoreLabel.text);
+        Assert.False(MiniGameManager.isPlayable);
+        Assert.Equal(game.nextBtn.transform.position, GameObject.Find("Win(Clone)").transform.position);
+        Play.Run(3);
+        Assert.Empty(Items());
+        Assert.True(game != null);
+    }
 }

@@ -62,4 +62,30 @@ static class Play {
         }
         Release();
     }
+
+    /// <summary>How many live objects bear the name.</summary>
+    public static int Count(string name) {
+        return System.Array.FindAll(Object.FindObjectsOfType(typeof(Transform)), t => t.name == name).Length;
+    }
+
+    /// <summary>Presses at from, then rubs a size x size area in rows three cells apart.</summary>
+    public static void Rub(Vector3 from, Vector3 centre, float size) {
+        float[] steps = { 1, 4, 7, 9 };
+        Point(from.x, from.y);
+        Press(from.x, from.y);
+        foreach (float i in steps) {
+            foreach (float j in steps) {
+                Point(centre.x + size * ((i + 0.5f) / 10 - 0.5f), centre.y + size * ((j + 0.5f) / 10 - 0.5f));
+            }
+        }
+    }
+
+    /// <summary>A file:// URL to a file of the project, such as the promotion server's list in stubs/promotion/.</summary>
+    public static string Url(string file) {
+        string dir = System.AppContext.BaseDirectory;
+        while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "stubs"))) {
+            dir = System.IO.Path.GetDirectoryName(dir.TrimEnd('/'));
+        }
+        return new System.Uri(System.IO.Path.Combine(dir, file)).AbsoluteUri;
+    }
 }

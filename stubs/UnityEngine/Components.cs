@@ -24,15 +24,14 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Reads an image's size from its PNG header; nothing is decoded.</summary>
+	/// <summary>Reads an image's size from its PNG header; nothing is decoded. What isn't a PNG leaves it as it is.</summary>
 	public class Texture2D : Object {
 		public int width, height;
 		public Texture2D ( int width , int height ) { this.width = width; this.height = height; }
-		public bool LoadImage ( byte [ ] bytes ) {
-			if ( bytes == null || bytes.Length < 24 || bytes [ 1 ] != 'P' || bytes [ 2 ] != 'N' || bytes [ 3 ] != 'G' ) return false;
+		internal void LoadImage ( byte [ ] bytes ) {
+			if ( bytes == null || bytes.Length < 24 || bytes [ 1 ] != 'P' || bytes [ 2 ] != 'N' || bytes [ 3 ] != 'G' ) return;
 			width = bytes [ 16 ] << 24 | bytes [ 17 ] << 16 | bytes [ 18 ] << 8 | bytes [ 19 ];
 			height = bytes [ 20 ] << 24 | bytes [ 21 ] << 16 | bytes [ 22 ] << 8 | bytes [ 23 ];
-			return true;
 		}
 	}
 

@@ -67,7 +67,7 @@ namespace UnityEngine {
 	/// <summary>Reads file:// and http:// URLs at once, with the framework's own classes.</summary>
 	public class WWW {
 		public readonly string error;
-		public readonly byte [ ] bytes;
+		readonly byte [ ] bytes;
 
 		public WWW ( string url ) {
 			try {
@@ -80,5 +80,13 @@ namespace UnityEngine {
 		}
 
 		public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString ( bytes ); } }
+
+		public Texture2D texture {
+			get {
+				Texture2D t = new Texture2D ( 8 , 8 );
+				t.LoadImage ( bytes );
+				return t;
+			}
+		}
 	}
 }
