@@ -108,10 +108,8 @@ namespace UnityEngine {
 
 		public static Camera main {
 			get {
-				foreach ( GameObject go in Host.Live ( ) ) {
-					if ( go.GetComponent < Camera > ( ) != null ) return go.GetComponent < Camera > ( );
-				}
-				return null;
+				Object [ ] cameras = FindObjectsOfType ( typeof ( Camera ) );
+				return cameras.Length == 0 ? null : (Camera) cameras [ 0 ];
 			}
 		}
 

@@ -65,12 +65,7 @@ namespace UnityEngine {
 			Input.Step ( );
 			Pointer ( );
 			Triggers ( );
-			List < MonoBehaviour > behaviours = new List < MonoBehaviour > ( );
-			foreach ( GameObject go in Live ( ) ) {
-				foreach ( Component c in go.components ) {
-					if ( c is MonoBehaviour ) behaviours.Add ( (MonoBehaviour) c );
-				}
-			}
+			Object [ ] behaviours = Object.FindObjectsOfType ( typeof ( MonoBehaviour ) );
 			foreach ( MonoBehaviour b in behaviours ) {
 				if ( !b.started && Runs ( b ) ) {
 					b.started = true;
@@ -129,8 +124,9 @@ namespace UnityEngine {
 			if ( Input.GetMouseButtonDown ( 0 ) ) {
 				pressed = null;
 				float z = float.MaxValue;
+				Vector2 point = Camera.ScreenToWorld ( Input.mousePosition );
 				foreach ( Collider2D c in Colliders ( ) ) {
-					if ( c.OverlapPoint ( Camera.ScreenToWorld ( Input.mousePosition ) ) && c.transform.position.z <= z ) {
+					if ( c.OverlapPoint ( point ) && c.transform.position.z <= z ) {
 						z = c.transform.position.z;
 						pressed = c.gameObject;
 					}
