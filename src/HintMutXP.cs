@@ -11,6 +11,7 @@ public class HintMutXP : MonoBehaviour {
 	bool isDone;
 
 	void Start ( ) {
+		canShow = false;
 		mHint.SetActive ( false );
 	}
 

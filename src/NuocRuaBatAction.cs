@@ -41,6 +41,10 @@ public class NuocRuaBatAction : MonoBehaviour {
 	}
 
 	void OnMouseDown ( ) {
+		// Taps count only while the bottle rests at its start, not during its move, drop or return.
+		if ( transform.position != startPos ) {
+			return ;
+		}
 		onHint = true;
 		Hint1.SetActive ( false );
 		// Moves next to the cleaner, offset by (1, 1, 0), then NextAction runs on completion.

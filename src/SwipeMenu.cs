@@ -231,9 +231,10 @@ public class SwipeMenu : MonoBehaviour {
             }
         }
         
-        // touchTime is reset only here, so a press triggered by a hold also clears it through the
-        // doMouseUp call.
+        // touchTime and holdTime are reset here, so a press triggered by a hold also clears them
+        // through the doMouseUp call, and a hold never carries over to the next touch.
         touchTime = 0;
+        holdTime = 0;
     }
 
     void doButtonDown() {

@@ -20,6 +20,10 @@ public class XaPhongCheckIn : MonoBehaviour {
 	}
 
 	public void Kill ( ) {
+		if ( isDone ) {
+			return ;
+		}
+		isDone = true ;
 		InvokeRepeating ( "Killer" , 0.5f , 0.5f );
 	}
 

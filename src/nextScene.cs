@@ -11,9 +11,8 @@ public class nextScene : MonoBehaviour {
     public GameObject[] thing2Destroy;
 	// Use this for initialization
 	void Start () {
-        // An unassigned string from the Inspector is usually empty, not null, so an autoPlay
-        // object loads right away.
-        if (nameLever != null && autoPlay) {
+        // An unassigned string from the Inspector is usually empty, not null, so both are checked.
+        if (!string.IsNullOrEmpty(nameLever) && autoPlay) {
             if (soundOnClick != null) {
                 AudioSource.PlayClipAtPoint(soundOnClick, this.transform.position);
             }
@@ -32,7 +31,7 @@ public class nextScene : MonoBehaviour {
 	}
 
 	void OnMouseDown() {
-		if (nameLever != null) {
+		if (!string.IsNullOrEmpty(nameLever)) {
 
             if (soundOnClick != null) {
                 AudioSource.PlayClipAtPoint(soundOnClick, this.transform.position);

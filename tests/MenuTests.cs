@@ -87,5 +87,13 @@ public class MenuTests {
         Play.Drag(new Vector3(-2, 0, 0), new Vector3(-1.5f, 0.1f, 0), 1);
         AssertPressed(2);
         Assert.Equal(new Vector3(0.5f, 0, 0), menu.transform.position);
+
+        // A hold let go too soon counts nothing towards the next touch.
+        Play.Press(0.5f, 0);
+        Play.Run(0.2f);
+        Play.Release();
+        Play.Press(0.5f, 0);
+        Play.Run(0.1f);
+        AssertPressed(2);
     }
 }
