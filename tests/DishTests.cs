@@ -6,7 +6,6 @@ public class DishTests {
 
     public DishTests() {
         Play.NewScene();
-        HintMutXP.canShow = false;
         rack = Play.Make("Rack", 4, -3, true);
     }
 
