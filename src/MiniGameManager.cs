@@ -41,19 +41,17 @@ public class MiniGameManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        scoreLabel.text = string.Empty + score + string.Empty;
+        scoreLabel.text = score.ToString();
 
         // One more bomb per 50 points, capped at 5: a score of 130 allows 2 bombs.
         int tempSpawn = score / 50;
 
-                    if (tempSpawn > 5) {
-                        numBom = 5;
-                    }
-                    else {
-                        numBom = tempSpawn;
-                    }
-        
-        
+        if (tempSpawn > 5) {
+            numBom = 5;
+        }
+        else {
+            numBom = tempSpawn;
+        }
 
         // Only a score above targetScore wins, and it is clamped back to the target.
         if (score > targetScore) {
@@ -61,9 +59,6 @@ public class MiniGameManager : MonoBehaviour {
             isPlayable = false;
             this.isDone = true;
             this.SpawnWin();
-
-       
-            
         }
 
 
