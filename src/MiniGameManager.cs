@@ -73,9 +73,7 @@ public class MiniGameManager : MonoBehaviour {
 	}
 
     void NextScene(){
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("par");
-
-        foreach (GameObject g in temp) {
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("par")) {
             Destroy(g);
         }
 
@@ -87,9 +85,7 @@ public class MiniGameManager : MonoBehaviour {
     }
 
     void EndGame() {
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("par");
-
-        foreach (GameObject g in temp) {
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("par")) {
             Destroy(g);
         }
         Application.LoadLevel(Application.loadedLevelName);

@@ -19,7 +19,7 @@ public class SpawnThingOnMe : MonoBehaviour {
 		Vector3 random = new Vector3 ( Random.Range ( -1 , 1 ) , Random.Range ( - 1 , 1 ) , 0);
 		random += transform.position;
 		if ( collider2D.OverlapPoint ( new Vector2 ( random.x , random.y ) ) ) {
-			GameObject temp = (GameObject) Instantiate ( thing , random , Quaternion.identity );
+			Instantiate ( thing , random , Quaternion.identity );
 		}
 	}
 }

@@ -29,8 +29,7 @@ public class VoiNuocPlay5 : MonoBehaviour {
 	}
 	
 	int CountXaPhong ( ) {
-		Object [] temp =  FindObjectsOfType ( typeof ( XaPhongCheckIn ) );
-		return temp.Length;
+		return FindObjectsOfType ( typeof ( XaPhongCheckIn ) ).Length;
 	}
 	
 	void OnMouseDown ( ) {
@@ -48,11 +47,9 @@ public class VoiNuocPlay5 : MonoBehaviour {
 	
 	void KillXaPhong ( ) {
 		if ( nuoc.activeSelf ) {
-			Object [] temp =  FindObjectsOfType ( typeof ( XaPhongCheckIn ) );
-			foreach ( Object o in temp ) {
-				XaPhongCheckIn xh = ( XaPhongCheckIn ) o;
+			foreach ( XaPhongCheckIn xh in FindObjectsOfType ( typeof ( XaPhongCheckIn ) ) ) {
 				xh.Kill ( );
-			}	
+			}
 		}
 	}
 }

@@ -6,8 +6,7 @@ public class intro : MonoBehaviour {
 	/// The intro sound starts 1.5 seconds after load.
 	/// </summary>
 	void Start ( ) {
-		AudioSource com = GetComponent < AudioSource > () ;
-		com.PlayDelayed ( 1.5f);
+		GetComponent < AudioSource > ().PlayDelayed ( 1.5f);
 	}
 
 	void Update ( ) {

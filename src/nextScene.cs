@@ -67,9 +67,7 @@ public class nextScene : MonoBehaviour {
         
         // Objects tagged "par" are destroyed before loading, so ones kept across scenes are
         // cleared too.
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("par");
-
-        foreach (GameObject g in temp) {
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("par")) {
             Destroy(g);
         }
 
