@@ -8,10 +8,6 @@ public class ClearDust : CanEraseable {
 	
 	bool isDone;
 
-	public ClearDust( ) {
-
-	}
-
 	/// <summary>
 	/// Reports true whenever the checker object is active, so erasing is allowed only while that
 	/// checker is showing.

@@ -98,9 +98,6 @@ public class SwipeMenu : MonoBehaviour {
                 doMouseUp();
             }
         }
-        else {
-           
-        }
     }
 
     bool checkTouch(GameObject a) {

@@ -19,10 +19,6 @@ public class nextScene : MonoBehaviour {
 
             StartCoroutine(LoadLever());
         }
-        else {
-        
-        }
-	
 	}
 	
 	// Update is called once per frame
