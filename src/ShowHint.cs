@@ -11,7 +11,7 @@ public class ShowHint : MonoBehaviour {
 
 	bool canShow;
 
-	bool FisrtTime = true;
+	bool FirstTime = true;
 
 	void Start ( ) {
 		if ( getFromDrag ) {
@@ -33,9 +33,9 @@ public class ShowHint : MonoBehaviour {
 			return ;
 		}
 		canShow = true;
-		if ( FisrtTime ) {
+		if ( FirstTime ) {
 			doShowHint ( );
-			FisrtTime = false;
+			FirstTime = false;
 		} else {
 			Invoke ( "doShowHint" , 0f );
 		}
