@@ -32,12 +32,8 @@ public class XaPhongCheckIn : MonoBehaviour {
 	}
 
 	void OnTriggerStay2D ( Collider2D other ) {
-		if ( isDone ) {
-			return ;
-		}
 		if ( other.tag == "Water" ) {
-			isDone = true ;
-			InvokeRepeating ( "Killer" , 0.5f , 0.5f );
+			Kill ( );
 		}
 	}
 
